@@ -416,7 +416,7 @@ public class MyCarController : MonoBehaviour
 			this.carMesh.rotation = Quaternion.Slerp(this.carMesh.rotation, Quaternion.Euler(this.verAngleX, this.carMesh.eulerAngles.y, this.verAngleZ), Time.deltaTime * 9.5f);
 			this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, Quaternion.Euler(this.myTransform.eulerAngles.x, this.horAngleY, this.myTransform.eulerAngles.z), Time.deltaTime * 9.5f);
 			this.rotateTekerPref[0].rotation = Quaternion.Slerp(this.rotateTekerPref[0].rotation, Quaternion.Euler(0f, this.rotateTeker, 0f), Time.deltaTime * 20.5f);
-			this.rotateTekerPref[1].rotation = Quaternion.Slerp(this.rotateTekerPref[0].rotation, Quaternion.Euler(0f, this.rotateTeker, 0f), Time.deltaTime * 20.5f);
+			this.rotateTekerPref[1].rotation = Quaternion.Slerp(this.rotateTekerPref[1].rotation, Quaternion.Euler(0f, this.rotateTeker, 0f), Time.deltaTime * 20.5f);
 		}
 	}
 
