@@ -73,6 +73,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 		public T[] GetComponentsInChildren<T>() => Tree().SelectMany(g => g.components.OfType<T>()).ToArray();
 
 		public T AddComponent<T>() where T : Component, new()
