@@ -195,7 +195,7 @@ public static class Scenes
 		c.farObj = Make("brakeLight", car.transform, default(Vector3), false);
 		c.lastikIzi = new[] { Make("skidLeft", car.transform, default(Vector3), false), Make("skidRight", car.transform, default(Vector3), false) };
 		GameObject near = Make("nearMissZone", car.transform);
-		Box(near, new Vector3(10f, 2f, 6f), true);
+		Box(near, new Vector3(12f, 2f, 6f), true);
 		near.AddComponent<MyColMakas>().myCarController = c;
 		GameObject ahead = Make("roadAhead", car.transform);
 		Box(ahead, new Vector3(2f, 2f, 2f), true, new Vector3(0f, 0f, 30f));

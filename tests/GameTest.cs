@@ -19,6 +19,7 @@ public abstract class GameTest : IDisposable
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
 		UnityEngine.Random.InitState(1);
+		Engine.ResetTime();
 		Input.acceleration = Vector3.zero;
 		UIItemSlot.heldItem = null;
 		Console.SetOut(output);
@@ -40,6 +41,13 @@ public abstract class GameTest : IDisposable
 	protected static string Label(string name) => Find(name).GetComponent<UILabel>().text;
 	protected static bool Active(string name) => Engine.All().Any(g => g.name == name && g.activeInHierarchy);
 	protected static T One<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>()[0];
+
+	/// <summary>Lets the game run until done() or the time is up; tells whether done() came true.</summary>
+	protected static bool WaitFor(Func<bool> done, float seconds = 60f)
+	{
+		for (float t = 0f; t < seconds && !done(); t += Engine.Step) Do("wait 0.02");
+		return done();
+	}
 
 	/// <summary>Taps the menu buttons given, then Next: the level with the chosen car.</summary>
 	protected static MyCarController Race(params string[] menuTaps)

@@ -38,6 +38,9 @@ namespace UnityEngine
 			foreach (GameObject g in roots.ToList()) Wake(g);
 		}
 
+		/// <summary>Sets the clock back to 0, as at the program's start (for tests).</summary>
+		public static void ResetTime() => Time.time = 0f;
+
 		internal static void RequestLoad(string name) => pending = name;
 
 		/// <summary>Every object of the loaded scene, active or not, parents first.</summary>
