@@ -103,7 +103,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a method by name; a method with one parameter gets the value.</summary>
-		internal static bool Call(object target, string name, object value, bool hasValue)
+		internal static void Call(object target, string name, object value, bool hasValue)
 		{
 			Type type = target.GetType();
 			if (!methods.TryGetValue((type, name), out MethodInfo m))
@@ -113,12 +113,11 @@ namespace UnityEngine
 						.FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
 				methods[(type, name)] = m;
 			}
-			if (m == null) return false;
+			if (m == null) return;
 			ParameterInfo[] p = m.GetParameters();
 			object[] args = p.Length == 0 ? null : new[] { hasValue ? value : (p[0].ParameterType.IsValueType ? Activator.CreateInstance(p[0].ParameterType) : null) };
 			try { m.Invoke(target, args); }
 			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-			return true;
 		}
 
 		internal static void Destroy(Object obj, float delay) => doomed.Add((obj, Time.time + delay));

@@ -55,9 +55,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) => Console.WriteLine(message);
 		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
-		public static void LogError(object message) => Console.WriteLine("Error: " + message);
 	}
 
 	public static class Application
@@ -102,12 +100,6 @@ namespace UnityEngine
 		public static float GetFloat(string key) => Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : 0f;
 		public static void SetInt(string key, int value) => Set(key, value.ToString(CultureInfo.InvariantCulture));
 		public static void SetFloat(string key, float value) => Set(key, value.ToString("R", CultureInfo.InvariantCulture));
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			File.Delete(loadedFrom);
-		}
 	}
 
 	/// <summary>A plain stand-in for the sign-in and leaderboard service: no score is ever reported.</summary>

@@ -92,19 +92,13 @@ namespace UnityEngine
 				foreach (GameObject g in child.gameObject.Tree()) yield return g;
 		}
 
-		public void SendMessage(string method) => Send(method, null, false, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string method, object value) => Send(method, value, true, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string method, SendMessageOptions options) => Send(method, null, false, options);
-		public void SendMessage(string method, object value, SendMessageOptions options) => Send(method, value, true, options);
+		public void SendMessage(string method, SendMessageOptions options) => Send(method, null, false);
+		public void SendMessage(string method, object value, SendMessageOptions options) => Send(method, value, true);
 
 		/// <summary>Calls the named method, public or private, on every MonoBehaviour of the object.</summary>
-		void Send(string method, object value, bool hasValue, SendMessageOptions options)
+		void Send(string method, object value, bool hasValue)
 		{
-			bool received = false;
-			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
-				received |= Engine.Call(b, method, value, hasValue);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + method + " has no receiver!");
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList()) Engine.Call(b, method, value, hasValue);
 		}
 	}
 
@@ -115,10 +109,7 @@ namespace UnityEngine
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
-		public void SendMessage(string method) => gameObject.SendMessage(method);
-		public void SendMessage(string method, object value) => gameObject.SendMessage(method, value);
 		public void SendMessage(string method, SendMessageOptions options) => gameObject.SendMessage(method, options);
 		public void SendMessage(string method, object value, SendMessageOptions options) => gameObject.SendMessage(method, value, options);
 	}
