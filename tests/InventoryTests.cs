@@ -4,6 +4,7 @@ using Xunit;
 
 public class InventoryTests : GameTest
 {
+	static readonly InvBaseItem.Slot[] Slots = new[] { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body, InvBaseItem.Slot.Head };
 	static InvEquipment Equipment() => One<InvEquipment>();
 	static string Holds(string point) => string.Join(",", Find(point).GetComponentsInChildren<Transform>().Skip(1).Select(t => t.gameObject.name));
 
@@ -22,9 +23,9 @@ public class InventoryTests : GameTest
 	public void EquipRandomItemEquipsAnItemOfTheFirstDatabase()
 	{
 		Do("scene inventory");
-		InvGameItem[] before = new[] { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body, InvBaseItem.Slot.Head }.Select(Equipment().GetItem).ToArray();
+		InvGameItem[] before = Slots.Select(Equipment().GetItem).ToArray();
 		Do("tap randomItem");
-		InvGameItem item = new[] { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body, InvBaseItem.Slot.Head }.Select(Equipment().GetItem).Except(before).Single();
+		InvGameItem item = Slots.Select(Equipment().GetItem).Except(before).Single();
 		Assert.Same(One<InvDatabase>().items[item.id], item.baseItem);
 		Assert.InRange((int)item.quality, 0, 11);
 		Assert.InRange(item.itemLevel, item.baseItem.minItemLevel, item.baseItem.maxItemLevel);
