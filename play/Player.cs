@@ -20,7 +20,7 @@ public static class Player
 			case "tap":
 			case "press":
 			case "release":
-				GameObject target = Engine.All().FirstOrDefault(g => g.name == arg && g.activeInHierarchy);
+				GameObject target = Engine.Active().FirstOrDefault(g => g.name == arg);
 				if (target == null) return "No " + arg + " on the screen.";
 				Collider touch = target.GetComponent<Collider>();
 				if (touch == null || !touch.enabled) return arg + " is disabled.";
@@ -56,7 +56,7 @@ public static class Player
 	{
 		StringBuilder s = new StringBuilder("scene " + Engine.SceneName);
 		List<string> buttons = new List<string>(), tweened = new List<string>();
-		foreach (GameObject g in Engine.All().Where(g => g.activeInHierarchy))
+		foreach (GameObject g in Engine.Active())
 		{
 			Transform root = g.transform;
 			while (root.parent != null) root = root.parent;

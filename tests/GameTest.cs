@@ -39,7 +39,7 @@ public abstract class GameTest : IDisposable
 
 	protected static GameObject Find(string name) => Engine.All().First(g => g.name == name);
 	protected static string Label(string name) => Find(name).GetComponent<UILabel>().text;
-	protected static bool Active(string name) => Engine.All().Any(g => g.name == name && g.activeInHierarchy);
+	protected static bool Active(string name) => Engine.Active().Any(g => g.name == name);
 	protected static T One<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>()[0];
 
 	/// <summary>Lets the game run until done() or the time is up; tells whether done() came true.</summary>

@@ -69,7 +69,7 @@ public class LevelTests : GameTest
 		float z = car.transform.position.z;
 		Assert.True(z > 100f);
 		Assert.True(game.platformDistance > z + 40f);
-		GameObject[] road = Engine.All().Where(g => g.tag == "ColliderBina" && g.activeInHierarchy).ToArray();
+		GameObject[] road = Engine.Active().Where(g => g.tag == "ColliderBina").ToArray();
 		Assert.DoesNotContain(road, p => p.transform.position.z + 40f < z - 49f);
 		Assert.Contains(road, p => p.transform.position.z <= z && z < p.transform.position.z + 40f);
 	}
@@ -157,8 +157,8 @@ public class LevelTests : GameTest
 		Assert.Equal(car.transform.position.z + 250f, float.Parse(Label("score")), 0);
 		// The next cube is steered around and goes after 6 seconds.
 		Do("press left");
-		Assert.True(WaitFor(() => Engine.All().Any(g => g.tag == "CollectCube" && g.activeInHierarchy && g.transform.parent == null), 22f));
-		GameObject cube = Engine.All().First(g => g.tag == "CollectCube" && g.activeInHierarchy && g.transform.parent == null);
+		Assert.True(WaitFor(() => Engine.Active().Any(g => g.tag == "CollectCube" && g.transform.parent == null), 22f));
+		GameObject cube = Engine.Active().First(g => g.tag == "CollectCube" && g.transform.parent == null);
 		Do("wait 5.9");
 		Assert.Contains(cube, Engine.All());
 		Do("wait 0.2");

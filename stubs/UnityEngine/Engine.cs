@@ -46,6 +46,9 @@ namespace UnityEngine
 		/// <summary>Every object of the loaded scene, active or not, parents first.</summary>
 		public static IEnumerable<GameObject> All() => roots.ToList().SelectMany(r => r.Tree());
 
+		/// <summary>The objects of the loaded scene that are active in the hierarchy.</summary>
+		public static IEnumerable<GameObject> Active() => All().Where(g => g.activeInHierarchy);
+
 		public static void Run(float seconds)
 		{
 			for (int i = (int)Math.Round(seconds / Step); i > 0; i--) Frame();
@@ -85,7 +88,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Enabled behaviours of active objects.</summary>
-		static List<MonoBehaviour> Live() => All().Where(g => g.activeInHierarchy)
+		static List<MonoBehaviour> Live() => Active()
 			.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
 
 		/// <summary>Awake for the behaviours below an object that has become active.</summary>
@@ -189,7 +192,7 @@ namespace UnityEngine
 		/// </summary>
 		static void Physics()
 		{
-			List<GameObject> active = All().Where(g => g.activeInHierarchy).ToList();
+			List<GameObject> active = Active().ToList();
 			foreach (Rigidbody r in active.SelectMany(g => g.components.OfType<Rigidbody>()))
 				r.transform.position += r.velocity * Step;
 			List<Collider> cols = active.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();

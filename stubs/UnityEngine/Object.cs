@@ -35,7 +35,7 @@ namespace UnityEngine
 		/// <summary>Components of type T on the active objects of the loaded scene.</summary>
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			return Engine.All().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
+			return Engine.Active().SelectMany(g => g.components.OfType<T>()).ToArray();
 		}
 	}
 
@@ -68,7 +68,7 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag)
 		{
-			return Engine.All().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+			return Engine.Active().FirstOrDefault(g => g.tag == tag);
 		}
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
