@@ -65,14 +65,17 @@ public class InventoryTests : GameTest
 	{
 		Do("scene inventory");
 		Assert.Equal("ArmorModel", Holds("bodyPoint"));
-		// The sword is picked up and put in the body slot in place of the armor.
+		// The sword is picked up; the body slot hands it back and keeps the armor.
 		Do("tap weaponSlot");
 		Assert.Equal("", Holds("weaponPoint"));
+		InvGameItem sword = UIItemSlot.heldItem;
 		Do("tap bodySlot");
-		Assert.Equal("SwordModel", Holds("bodyPoint"));
-		Transform model = Find("bodyPoint").GetComponentsInChildren<Transform>()[1];
-		Assert.Equal(Find("bodyPoint").transform.position.ToString(), model.position.ToString());
-		Do("tap headSlot");
-		Assert.Equal("ArmorModel", Holds("headPoint"));
+		Assert.Same(sword, UIItemSlot.heldItem);
+		Assert.Equal("Armor", Equipment().GetItem(InvBaseItem.Slot.Body).baseItem.name);
+		Assert.Equal("ArmorModel", Holds("bodyPoint"));
+		Do("tap weaponSlot");
+		Assert.Equal("SwordModel", Holds("weaponPoint"));
+		Transform model = Find("weaponPoint").GetComponentsInChildren<Transform>()[1];
+		Assert.Equal(Find("weaponPoint").transform.position.ToString(), model.position.ToString());
 	}
 }

@@ -50,7 +50,10 @@ public class InvDatabase : MonoBehaviour
 	}
 }
 
-/// <summary>What a character wears, one item a slot; the item's prefab sits on the slot's attachment point.</summary>
+/// <summary>
+/// What a character wears, one item a slot, and only an item of that slot's kind; the item's prefab
+/// sits on the slot's attachment point.
+/// </summary>
 public class InvEquipment : MonoBehaviour
 {
 	readonly Dictionary<InvBaseItem.Slot, InvGameItem> items = new Dictionary<InvBaseItem.Slot, InvGameItem>();
@@ -59,6 +62,7 @@ public class InvEquipment : MonoBehaviour
 
 	public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
 	{
+		if (item != null && item.baseItem.slot != slot) return item;
 		InvGameItem prev = GetItem(slot);
 		items[slot] = item;
 		foreach (InvAttachmentPoint point in GetComponentsInChildren<InvAttachmentPoint>())
