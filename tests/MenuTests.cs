@@ -147,7 +147,11 @@ public class MenuTests : GameTest
 		Do("tap btnRewarded");
 		Assert.Equal("100150", Label("money"));
 		Assert.Equal(100150, PlayerPrefs.GetInt("totalMoney"));
-		Assert.False(Active("btnRewarded"));
+		// The next ad arrives after the last one closed, and the button comes back for it.
+		Assert.True(Active("btnRewarded"));
+		Do("tap btnRewarded");
+		Assert.Equal("100300", Label("money"));
+		Assert.Equal(100300, PlayerPrefs.GetInt("totalMoney"));
 	}
 
 	[Fact]

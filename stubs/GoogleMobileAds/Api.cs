@@ -1,5 +1,6 @@
 // A plain stand-in for the Google Mobile Ads plugin (not the plugin): no network call and no real
-// ad. Loading an ad succeeds at once; showing a loaded ad rewards and closes it.
+// ad. A requested ad arrives at the end of the frame it was asked for in; showing a loaded ad
+// rewards and closes it.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -35,8 +36,11 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request, string adUnitId)
 		{
-			loaded = true;
-			OnAdLoaded?.Invoke(this, EventArgs.Empty);
+			UnityEngine.Engine.EndOfFrame(() =>
+			{
+				loaded = true;
+				OnAdLoaded?.Invoke(this, EventArgs.Empty);
+			});
 		}
 
 		public bool IsLoaded() => loaded;

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not Unity itself): the engine's own part, not Unity API.
 // Scenes are built by methods registered under their names; each frame runs Start, Update,
-// FixedUpdate and one physics step of fixed length, then the Destroy calls that are due and a
-// scene load asked for during the frame.
+// FixedUpdate and one physics step of fixed length, then the Destroy calls that are due, a
+// scene load asked for during the frame and the actions handed to EndOfFrame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +18,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> roots = new List<GameObject>();
 		static readonly List<(Object obj, float time)> doomed = new List<(Object, float)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static readonly List<Action> endOfFrame = new List<Action>();
 		static string pending;
 		static bool building;
 
@@ -42,6 +43,9 @@ namespace UnityEngine
 		public static void ResetTime() => Time.time = 0f;
 
 		internal static void RequestLoad(string name) => pending = name;
+
+		/// <summary>Runs the action at the end of the current frame.</summary>
+		internal static void EndOfFrame(Action action) => endOfFrame.Add(action);
 
 		/// <summary>Every object of the loaded scene, active or not, parents first.</summary>
 		public static IEnumerable<GameObject> All() => roots.ToList().SelectMany(r => r.Tree());
@@ -85,6 +89,9 @@ namespace UnityEngine
 				pending = null;
 				Load(name);
 			}
+			List<Action> due = endOfFrame.ToList();
+			endOfFrame.Clear();
+			due.ForEach(a => a());
 		}
 
 		/// <summary>Enabled behaviours of active objects.</summary>
