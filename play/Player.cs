@@ -20,7 +20,7 @@ public static class Player
 			case "tap":
 			case "press":
 			case "release":
-				GameObject target = Engine.Active().FirstOrDefault(g => g.name == arg);
+				GameObject target = Engine.Active().FirstOrDefault(g => g.name == arg && OnScreen(g));
 				if (target == null) return "No " + arg + " on the screen.";
 				Collider touch = target.GetComponent<Collider>();
 				if (touch == null || !touch.enabled) return arg + " is disabled.";
@@ -44,14 +44,23 @@ public static class Player
 			default:
 				return "Commands: tap NAME, press NAME, release NAME, tilt X, wait SECONDS, scene NAME, show.";
 		}
-		string scene = Engine.SceneName;
+		// A scene loaded by the input gets its first frame too, so that its scripts have started;
+		// a load replaces every object of the scene.
+		GameObject first = Engine.All().FirstOrDefault();
 		Engine.Frame();
-		// A scene loaded by the input gets its first frame too, so that its scripts have started.
-		if (Engine.SceneName != scene) Engine.Frame();
+		if (Engine.All().FirstOrDefault() != first) Engine.Frame();
 		return "";
 	}
 
-	/// <summary>The screen as text: labels, toggles, bars, tweened-out objects, cars, items and the buttons.</summary>
+	/// <summary>An object on a tweened panel is on the screen only while the panel is out.</summary>
+	static bool OnScreen(GameObject g)
+	{
+		for (Transform t = g.transform.parent; t != null; t = t.parent)
+			if (t.GetComponent<UITweener>() is UITweener w && w.factor <= 0f) return false;
+		return true;
+	}
+
+	/// <summary>The screen as text: labels, toggles, bars, tweened-out objects, cars, cubes, items and the buttons.</summary>
 	public static string Show()
 	{
 		StringBuilder s = new StringBuilder("scene " + Engine.SceneName);
@@ -61,7 +70,7 @@ public static class Player
 			Transform root = g.transform;
 			while (root.parent != null) root = root.parent;
 			Collider touch = g.GetComponent<Collider>();
-			if (touch != null && root.gameObject.name == "ui")
+			if (touch != null && root.gameObject.name == "ui" && OnScreen(g))
 				buttons.Add(touch.enabled ? g.name : g.name + " (disabled)");
 			foreach (Component c in g.GetComponents<Component>())
 			{
@@ -72,6 +81,7 @@ public static class Player
 					UIProgressBar p => " bar " + p.value.ToString("F2", CultureInfo.InvariantCulture),
 					MyCarController car => " at " + car.transform.position + ", speed " + car.currentSpeed.ToString("F1") + ", gear " + car.currentGear,
 					MyOtherCarController o => " at " + o.transform.position + ", heading " + o.transform.eulerAngles.y.ToString("F0"),
+					Transform t when t.tag == "CollectCube" => " at " + t.position,
 					InvAttachmentPoint a => " holds " + string.Join(", ", a.GetComponentsInChildren<Transform>().Skip(1).Select(t => t.gameObject.name)),
 					_ => null
 				};

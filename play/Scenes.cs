@@ -116,11 +116,6 @@ public static class Scenes
 		Sends(m.locationSelectBtn[0].gameObject, m, "SetLocation", 1);
 		Sends(Tappable("mode1", ui), m, "SetGameMode", 1);
 		Sends(Tappable("mode2", ui), m, "SetGameMode", 2);
-		GameObject yes = Tappable("confirmYes", ui);
-		Sends(yes, m, "BuyUpdateItem");
-		Anim(yes, a, "SetAnim", 18);
-		Anim(Tappable("confirmNo", ui), a, "SetAnim", 18);
-		Anim(Tappable("messageOk", ui), a, "SetAnim", 15);
 		Sends(Tappable("sound", ui), m, "SetSound");
 		Sends(Tappable("music", ui), m, "SetMusic");
 		Sends(Tappable("kmhMph", ui), m, "ChangeKmhOrMph");
@@ -152,6 +147,12 @@ public static class Scenes
 		a.tweenScaleAlphaBG.to = 0.6f;
 		a.tweenPanels = Enumerable.Range(0, 21).Select(i => Make("panel" + i, ui).AddComponent<TweenPosition>()).ToArray();
 		foreach (TweenPosition t in a.tweenPanels) t.to = new Vector3(0f, 100f, 0f);
+		// The confirm dialog is panel 18, the message dialog panel 17.
+		GameObject yes = Tappable("confirmYes", a.tweenPanels[18].transform);
+		Sends(yes, m, "BuyUpdateItem");
+		Anim(yes, a, "SetAnim", 18);
+		Anim(Tappable("confirmNo", a.tweenPanels[18].transform), a, "SetAnim", 18);
+		Anim(Tappable("messageOk", a.tweenPanels[17].transform), a, "SetAnim", 15);
 		for (int i = 0; i <= 22; i++) Anim(Tappable("anim" + i, ui), a, "SetAnim", i);
 		Anim(Tappable("back", ui), a, "SetBack", 0);
 		Anim(Tappable("noNavi", ui), a, "SetNoNavi", 8);

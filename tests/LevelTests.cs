@@ -198,6 +198,7 @@ public class LevelTests : GameTest
 		Assert.Equal(100000f, PlayerPrefs.GetFloat("highScore1"));
 		Do("tap restart");
 		Assert.Equal("level", Engine.SceneName);
+		Assert.Equal("0", Label("score"));
 		Assert.False(Active("gameOver"));
 		Assert.Equal(0f, One<MyCarController>().transform.position.z, 0);
 	}

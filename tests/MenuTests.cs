@@ -58,6 +58,12 @@ public class MenuTests : GameTest
 		Assert.Equal("98000", Label("money"));
 		Assert.Equal(98000, PlayerPrefs.GetInt("totalMoney"));
 		Assert.Equal(0, PlayerPrefs.GetInt("isLocked1"));
+		// With the dialog closed, its buttons take no touches: no purchase without CheckCarBuyMoney.
+		Do("tap carRight");
+		Assert.Equal("No confirmYes on the screen.", Player.Do("tap confirmYes"));
+		Assert.Equal("98000", Label("money"));
+		Assert.Equal(new[] { 0, 0, 1, 1, 1, 1 }, Enumerable.Range(0, 6).Select(i => PlayerPrefs.GetInt("isLocked" + i)));
+		Do("tap carLeft");
 		Assert.Equal("", Player.Do("tap btnNext"));
 	}
 
