@@ -127,7 +127,6 @@ public class MyMenuController : MonoBehaviour {
 		// Defaults must be written before the reads below. On a first run they would otherwise
 		// read 0 or missing values.
 		SetPlayerPref ();
-		PlayerPrefs.SetInt ("totalMoney", 100000);
 		allLabels [2].text = PlayerPrefs.GetFloat ("highScore1").ToString("F0");
 		allLabels [3].text = PlayerPrefs.GetFloat ("highScore2").ToString("F0");
 		totalMoney = PlayerPrefs.GetInt ("totalMoney");

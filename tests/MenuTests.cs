@@ -4,6 +4,13 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
+	/// <summary>Opens the menu and earns the money a player gets from n taps of ParaEkle (1000 each).</summary>
+	static void Menu(int thousands)
+	{
+		Do("scene menu");
+		Do(Enumerable.Repeat("tap paraEkle", thousands).ToArray());
+	}
+
 	[Fact]
 	public void FirstStartWritesTheDefaultsAndShowsThem()
 	{
@@ -11,7 +18,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("isLocked0"));
 		Assert.All(Enumerable.Range(1, 5), car => Assert.Equal(1, PlayerPrefs.GetInt("isLocked" + car)));
 		Assert.Equal(1, PlayerPrefs.GetInt("locationIsLocked1"));
-		Assert.Equal("100000", Label("money"));
+		Assert.Equal("0", Label("money"));
 		Assert.Equal("0", Label("highScore1"));
 		Assert.Equal("0", Label("highScore2"));
 		Assert.Equal("5500", Label("trackPrice"));
@@ -51,17 +58,18 @@ public class MenuTests : GameTest
 	[Fact]
 	public void BuyingACarTakesItsPriceAndUnlocksIt()
 	{
-		Do("scene menu", "tap carRight", "tap buyCar");
+		Menu(3);
+		Do("tap carRight", "tap buyCar");
 		Assert.Equal("Are you sure want to buy this car ?", Label("confirmText"));
 		Assert.Equal("2000", Label("confirmPrice"));
 		Do("tap confirmYes");
-		Assert.Equal("98000", Label("money"));
-		Assert.Equal(98000, PlayerPrefs.GetInt("totalMoney"));
+		Assert.Equal("1000", Label("money"));
+		Assert.Equal(1000, PlayerPrefs.GetInt("totalMoney"));
 		Assert.Equal(0, PlayerPrefs.GetInt("isLocked1"));
 		// With the dialog closed, its buttons take no touches: no purchase without CheckCarBuyMoney.
 		Do("tap carRight");
 		Assert.Equal("No confirmYes on the screen.", Player.Do("tap confirmYes"));
-		Assert.Equal("98000", Label("money"));
+		Assert.Equal("1000", Label("money"));
 		Assert.Equal(new[] { 0, 0, 1, 1, 1, 1 }, Enumerable.Range(0, 6).Select(i => PlayerPrefs.GetInt("isLocked" + i)));
 		Do("tap carLeft");
 		Assert.Equal("", Player.Do("tap btnNext"));
@@ -70,10 +78,11 @@ public class MenuTests : GameTest
 	[Fact]
 	public void BuyingTheTrackUnlocksIt()
 	{
-		Do("scene menu", "tap buyTrack");
+		Menu(6);
+		Do("tap buyTrack");
 		Assert.Equal("Are you sure want to buy this track ?", Label("confirmText"));
 		Do("tap confirmYes");
-		Assert.Equal("94500", Label("money"));
+		Assert.Equal("500", Label("money"));
 		Assert.Equal(0, PlayerPrefs.GetInt("locationIsLocked1"));
 		Assert.False(Active("trackLock"));
 		Do("tap track1");
@@ -83,17 +92,18 @@ public class MenuTests : GameTest
 	[Fact]
 	public void UpgradesRaiseTheStatAndThePriceUntilMax()
 	{
-		Do("scene menu", "tap upgradeCar");
+		Menu(9);
+		Do("tap upgradeCar");
 		Assert.Equal("600", Label("accPrice"));
 		Do("tap accUpgrade");
-		Assert.Equal("99400", Label("money"));
+		Assert.Equal("8400", Label("money"));
 		Assert.Equal(0.35f, PlayerPrefs.GetFloat("accSpeed0"), 3);
 		Assert.Equal(53, PlayerPrefs.GetInt("maxSpeed0"));
 		Assert.Equal("15", Label("accValue"));
 		Assert.Equal(0.15f, Find("accBar").GetComponent<UIProgressBar>().value, 3);
 		Assert.Equal("1100", Label("accPanelPrice"));
 		Do("tap accUpgrade", "tap accUpgrade", "tap accUpgrade", "tap accUpgrade");
-		Assert.Equal("92000", Label("money"));
+		Assert.Equal("1000", Label("money"));
 		Assert.Equal("Max", Label("accUpgradeText"));
 		Assert.Equal("Max", Label("accPanelPrice"));
 		Assert.Equal(0.35f, Find("accBar").GetComponent<UIProgressBar>().value, 3);
@@ -104,7 +114,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void NotEnoughMoneyTellsHowMuchIsMissing()
 	{
-		Do("scene menu");
+		Menu(20);
 		string[] buttons = { "accUpgrade", "handlingUpgrade", "brakeUpgrade" };
 		string[] keys = { "accSpeedPrice", "horSpeedXPrice", "breakSpeedPrice" };
 		int car = 0, price = 0, money = 0;
@@ -151,13 +161,13 @@ public class MenuTests : GameTest
 		Do("scene menu");
 		Assert.True(Active("btnRewarded"));
 		Do("tap btnRewarded");
-		Assert.Equal("100150", Label("money"));
-		Assert.Equal(100150, PlayerPrefs.GetInt("totalMoney"));
+		Assert.Equal("150", Label("money"));
+		Assert.Equal(150, PlayerPrefs.GetInt("totalMoney"));
 		// The next ad arrives after the last one closed, and the button comes back for it.
 		Assert.True(Active("btnRewarded"));
 		Do("tap btnRewarded");
-		Assert.Equal("100300", Label("money"));
-		Assert.Equal(100300, PlayerPrefs.GetInt("totalMoney"));
+		Assert.Equal("300", Label("money"));
+		Assert.Equal(300, PlayerPrefs.GetInt("totalMoney"));
 	}
 
 	[Fact]
@@ -195,7 +205,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void NextStartsTheLevelWithTheCarAndMode()
 	{
-		MyCarController car = Race("carRight", "buyCar", "confirmYes", "mode2");
+		MyCarController car = Race("paraEkle", "paraEkle", "carRight", "buyCar", "confirmYes", "mode2");
 		Assert.Equal("level", Engine.SceneName);
 		Assert.Equal(1, One<MyGameController>().currentSelectedCar);
 		Assert.Equal(2, PlayerPrefs.GetInt("currentGameMode"));
@@ -208,7 +218,10 @@ public class MenuTests : GameTest
 	public void ParaEkleAddsToTheSavedMoney()
 	{
 		Do("scene menu", "tap paraEkle");
-		Assert.Equal("101000", Label("money"));
-		Assert.Equal(101000, PlayerPrefs.GetInt("totalMoney"));
+		Assert.Equal("1000", Label("money"));
+		Assert.Equal(1000, PlayerPrefs.GetInt("totalMoney"));
+		// The next start shows the saved money, not a fixed amount.
+		Do("scene menu");
+		Assert.Equal("1000", Label("money"));
 	}
 }
