@@ -249,8 +249,7 @@ public class MyCarController : MonoBehaviour
 			{
 				this.isYuksekHiz = true;
 			}
-			// Gear bands come in steps of 10. From 60 to 70 no band matches, so gear, acceleration
-			// and pitch keep their gear-5 values.
+			// Each gear band spans 10 units of speed, the sixth 20 (60 to 80).
 			if (this.currentSpeed < 20f)
 			{
 				this.currentGear = 1;
@@ -309,7 +308,7 @@ public class MyCarController : MonoBehaviour
 					this.myOtherCarGeneralContoller.SetZorlukSeviyesi(1f);
 				}
 			}
-			else if (this.currentSpeed >= 70f && this.currentSpeed < 80f)
+			else if (this.currentSpeed >= 60f && this.currentSpeed < 80f)
 			{
 				this.currentGear = 6;
 				this.myAcceleration = 0.5f;
