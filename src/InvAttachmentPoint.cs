@@ -29,7 +29,7 @@ public class InvAttachmentPoint : MonoBehaviour
 			if (mPrefab != null)
 			{
 				Transform t = transform;
-				mChild = Instantiate(mPrefab, t.position, t.rotation) as GameObject;
+				mChild = Instantiate(mPrefab, t.position, t.rotation);
 				Transform ct = mChild.transform;
 				// Resets local transform so the child sits exactly on the point, whatever the
 				// prefab's own placement.

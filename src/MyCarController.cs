@@ -19,7 +19,7 @@ public class MyCarController : MonoBehaviour
 		int currentSelectedCar = this.myGameController.currentSelectedCar;
 		// Per-car stats come from PlayerPrefs keyed by the car index; an unset key reads as 0, so
 		// max speed 0 would stop all gas acceleration.
-		this.verSpeedMax = (float)PlayerPrefs.GetInt("maxSpeed" + currentSelectedCar);
+		this.verSpeedMax = PlayerPrefs.GetInt("maxSpeed" + currentSelectedCar);
 		this.myAccelerationSaved = PlayerPrefs.GetFloat("accSpeed" + currentSelectedCar);
 		this.myBreakSpeed = PlayerPrefs.GetFloat("breakSpeed" + currentSelectedCar);
 		this.myHorSpeedXSaved = PlayerPrefs.GetFloat("horSpeedX" + currentSelectedCar);

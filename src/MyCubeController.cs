@@ -23,12 +23,12 @@ public class MyCubeController : MonoBehaviour
 	{
 		// Spawns wait 7 s at first, then a random 7 to 21 s, since the upper bound of the integer
 		// Range is excluded. The cubePref array needs five entries.
-		if (Time.time > this.lastTimeCube + (float)this.tmpRange && this.isCubeStart)
+		if (Time.time > this.lastTimeCube + this.tmpRange && this.isCubeStart)
 		{
 			int num = UnityEngine.Random.Range(0, 5);
 			this.tmpRange = UnityEngine.Random.Range(7, 22);
 			// Each cube is destroyed after 6 s if it is not collected.
-			UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate<Transform>(this.cubePref[num], this.spawnPoint.position, Quaternion.identity).gameObject, 6f);
+			UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(this.cubePref[num], this.spawnPoint.position, Quaternion.identity).gameObject, 6f);
 			this.lastTimeCube = Time.time;
 		}
 	}

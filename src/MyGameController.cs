@@ -25,7 +25,7 @@ public class MyGameController : MonoBehaviour
 		this.pooledPlatforms = new List<GameObject>();
 		for (int i = 0; i < this.arrPlatform.Length; i++)
 		{
-			GameObject obj = UnityEngine.Object.Instantiate<GameObject>(this.arrPlatform[i]);
+			GameObject obj = UnityEngine.Object.Instantiate(this.arrPlatform[i]);
 			obj.SetActive(false);
 			this.pooledPlatforms.Add(obj);
 		}
@@ -62,7 +62,7 @@ public class MyGameController : MonoBehaviour
 	public void MakasInsScore(int lane)
 	{
 		// A near miss adds its bonus and shows it for a second on the label of that lane.
-		this.score += (float)this.makasBonus;
+		this.score += this.makasBonus;
 		this.lblMakas[lane].text = "+" + this.makasBonus;
 		this.lblMakas[lane].gameObject.SetActive(true);
 		this.makasLabelTime[lane] = Time.time;
@@ -72,7 +72,7 @@ public class MyGameController : MonoBehaviour
 	{
 		if (val)
 		{
-			this.score += (float)this.cubeBonus;
+			this.score += this.cubeBonus;
 		}
 	}
 

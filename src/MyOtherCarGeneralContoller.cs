@@ -32,7 +32,7 @@ public class MyOtherCarGeneralContoller : MonoBehaviour
         pooledCars = new List<GameObject>();
         for (int i = 0; i < arrOtherCars.Length; i++)															//arabalarin hepsini olustur, instansiate et
         {
-            GameObject obj = (GameObject)Instantiate(arrOtherCars[i]);
+            GameObject obj = Instantiate(arrOtherCars[i]);
             obj.SetActive(false);
             pooledCars.Add(obj);
         }
