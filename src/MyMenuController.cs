@@ -71,8 +71,7 @@ public class MyMenuController : MonoBehaviour {
 
 	private void RequestRewardBasedVideo()
 	{
-		string adUnitId="";
-		adUnitId = "YOUR_REWARDED_AD_UNIT_ID";
+		string adUnitId = "YOUR_REWARDED_AD_UNIT_ID";
 
 		AdRequest request = new AdRequest.Builder().Build();
 		this.rewardBasedVideo.LoadAd (request, adUnitId);
@@ -223,11 +222,9 @@ public class MyMenuController : MonoBehaviour {
 
 	private void UpgradeCarItems(int ind){//araba yükseltme
 
-		float val;
 		switch (ind) {
 		case 1:
-			val = PlayerPrefs.GetFloat ("accSpeed" + currentCarSelected);
-			PlayerPrefs.SetFloat ("accSpeed" + currentCarSelected, val + 0.05f);
+			PlayerPrefs.SetFloat ("accSpeed" + currentCarSelected, PlayerPrefs.GetFloat ("accSpeed" + currentCarSelected) + 0.05f);
 			PlayerPrefs.SetInt ("maxSpeed" + currentCarSelected, (PlayerPrefs.GetInt ("maxSpeed" + currentCarSelected) + 3));
 			totalMoney -= PlayerPrefs.GetInt ("accSpeedPrice" + currentCarSelected);
 			PlayerPrefs.SetInt ("totalMoney", totalMoney);
@@ -235,10 +232,9 @@ public class MyMenuController : MonoBehaviour {
 			// The next upgrade costs 500 more than the last. For car 0 acceleration the prices run
 			// 600, 1100, 1600, 2100, 2600, and the count below stops further buys after the fifth.
 			PlayerPrefs.SetInt ("accSpeedPrice" + currentCarSelected, (PlayerPrefs.GetInt ("accSpeedPrice" + currentCarSelected) + 500));
-			float a = PlayerPrefs.GetFloat ("accSpeedVisVal" + currentCarSelected);
 			// Each upgrade adds 5 to the visual value. This must match the 5 per remaining step in
 			// the border formula, or the bar would stop short of the border or go past it at Max.
-			PlayerPrefs.SetFloat ("accSpeedVisVal" + currentCarSelected, a + 5);
+			PlayerPrefs.SetFloat ("accSpeedVisVal" + currentCarSelected, PlayerPrefs.GetFloat ("accSpeedVisVal" + currentCarSelected) + 5);
 			// The count is how many upgrades were bought for this stat. All checks compare it with
 			// 5, so it must go up in step with the price and the visual value.
 			PlayerPrefs.SetInt ("accSpeedPriceCount" + currentCarSelected, PlayerPrefs.GetInt ("accSpeedPriceCount" + currentCarSelected) + 1);
@@ -246,27 +242,23 @@ public class MyMenuController : MonoBehaviour {
 			PlaySound (1);
 			break;
 		case 2:
-			val = PlayerPrefs.GetFloat ("horSpeedX" + currentCarSelected);
-			PlayerPrefs.SetFloat ("horSpeedX" + currentCarSelected, val + 1.2f);
+			PlayerPrefs.SetFloat ("horSpeedX" + currentCarSelected, PlayerPrefs.GetFloat ("horSpeedX" + currentCarSelected) + 1.2f);
 			totalMoney -= PlayerPrefs.GetInt ("horSpeedXPrice" + currentCarSelected);
 			PlayerPrefs.SetInt ("totalMoney", totalMoney);
 			allLabels [1].text = totalMoney.ToString ();
 			PlayerPrefs.SetInt ("horSpeedXPrice" + currentCarSelected, (PlayerPrefs.GetInt ("horSpeedXPrice" + currentCarSelected) + 500));
-			float b = PlayerPrefs.GetFloat ("horSpeedXVisVal" + currentCarSelected);
-			PlayerPrefs.SetFloat ("horSpeedXVisVal" + currentCarSelected, b + 5);
+			PlayerPrefs.SetFloat ("horSpeedXVisVal" + currentCarSelected, PlayerPrefs.GetFloat ("horSpeedXVisVal" + currentCarSelected) + 5);
 			PlayerPrefs.SetInt ("horSpeedXPriceCount" + currentCarSelected, PlayerPrefs.GetInt ("horSpeedXPriceCount" + currentCarSelected) + 1);
 			UstPanelCarUpgrade ();
 			PlaySound (1);
 			break;
 		case 3:
-			val = PlayerPrefs.GetFloat ("breakSpeed" + currentCarSelected);
-			PlayerPrefs.SetFloat ("breakSpeed" + currentCarSelected, val + 1f);
+			PlayerPrefs.SetFloat ("breakSpeed" + currentCarSelected, PlayerPrefs.GetFloat ("breakSpeed" + currentCarSelected) + 1f);
 			totalMoney -= PlayerPrefs.GetInt ("breakSpeedPrice" + currentCarSelected);
 			PlayerPrefs.SetInt ("totalMoney", totalMoney);
 			allLabels [1].text = totalMoney.ToString ();
 			PlayerPrefs.SetInt ("breakSpeedPrice" + currentCarSelected, (PlayerPrefs.GetInt ("breakSpeedPrice" + currentCarSelected) + 500));
-			float c = PlayerPrefs.GetFloat ("breakSpeedVisVal" + currentCarSelected);
-			PlayerPrefs.SetFloat ("breakSpeedVisVal" + currentCarSelected, c + 5);
+			PlayerPrefs.SetFloat ("breakSpeedVisVal" + currentCarSelected, PlayerPrefs.GetFloat ("breakSpeedVisVal" + currentCarSelected) + 5);
 			PlayerPrefs.SetInt ("breakSpeedPriceCount" + currentCarSelected, PlayerPrefs.GetInt ("breakSpeedPriceCount" + currentCarSelected) + 1);
 			UstPanelCarUpgrade ();
 			PlaySound (1);
@@ -380,25 +372,24 @@ public class MyMenuController : MonoBehaviour {
 
 	//high score başlangıcı
 	void CallLeader(){
-		ILeaderboard m_Leaderboard2;
 		#region leaderboardcode
-		m_Leaderboard2 = Social.CreateLeaderboard ();
-		m_Leaderboard2.id = "com.melderex.cubixcityracerOneWay";
-		m_Leaderboard2.LoadScores(result => {
+		ILeaderboard leaderboard = Social.CreateLeaderboard ();
+		leaderboard.id = "com.melderex.cubixcityracerOneWay";
+		leaderboard.LoadScores(result => {
 			// The top score is only read when the list is not empty, so scores[0] is never read
 			// from an empty array.
-			if(m_Leaderboard2.scores.Length>0){
-				allLabels[2].text=m_Leaderboard2.localUserScore.formattedValue.ToString();
-				allLabels[18].text=m_Leaderboard2.scores[0].formattedValue;
-				allLabels[20].text=m_Leaderboard2.localUserScore.rank.ToString();
+			if(leaderboard.scores.Length>0){
+				allLabels[2].text=leaderboard.localUserScore.formattedValue;
+				allLabels[18].text=leaderboard.scores[0].formattedValue;
+				allLabels[20].text=leaderboard.localUserScore.rank.ToString();
 				// A rank of -1 is treated as having no score, and dashes are shown instead of the
 				// values.
-				if(m_Leaderboard2.localUserScore.rank==-1){
+				if(leaderboard.localUserScore.rank==-1){
 					allLabels[20].text="-";
 					allLabels[2].text="-";
 				}
 			}else{
-				if(m_Leaderboard2.localUserScore.rank==-1){
+				if(leaderboard.localUserScore.rank==-1){
 					allLabels[20].text="-";
 					allLabels[2].text="-";
 				}

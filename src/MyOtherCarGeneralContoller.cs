@@ -109,8 +109,7 @@ public class MyOtherCarGeneralContoller : MonoBehaviour
         {
             // Cross traffic runs every 3.5 s plus difficulty, 4.8 s at the default 1.3. It enters
             // from either side relative to platformDistance.
-            int val = Random.Range(0, 2);
-            if (val == 1)
+            if (Random.Range(0, 2) == 1)
                 GetArrCars(new Vector3(-23f, 0f, myGameController.platformDistance - 37), -90f);
             else
                 GetArrCars(new Vector3(60f, 0f, myGameController.platformDistance - 31), 90f);
