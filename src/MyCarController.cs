@@ -139,7 +139,7 @@ public class MyCarController : MonoBehaviour
 	{
 		if (other.tag == "KarsiSeritCol")
 		{
-			this.isKarsiSeerit = true;
+			this.isKarsiSerit = true;
 		}
 	}
 
@@ -148,7 +148,7 @@ public class MyCarController : MonoBehaviour
 		if (other.tag == "KarsiSeritCol")
 		{
 			this.myGameController.SetKasiSeritLabel(false);
-			this.isKarsiSeerit = false;
+			this.isKarsiSerit = false;
 			// Re-arms the warning so the label can show again on the next entry.
 			this.isKarsiSeritCheckFirst = true;
 		}
@@ -177,7 +177,7 @@ public class MyCarController : MonoBehaviour
 			{
 				this.horInputAcc = Mathf.Lerp(this.horInputAcc, 0f, Time.deltaTime * 12f);
 			}
-			this.myGameController.motorAudioSound.pitch = this.tmpPitchSoundCar;
+			this.myGameController.motorAudioSound.pitch = this.pitchSoundCar;
 			if (this.isBreak)
 			{
 				// Braking never takes the speed below the minimum; once there, the brake effects
@@ -220,12 +220,12 @@ public class MyCarController : MonoBehaviour
 				}
 			}
 			// The CheckFirst flags make each label toggle only once per crossing, not every frame.
-			if (this.isKarsiSeerit && this.isKarsiSeritCheckFirst && this.currentSpeed > this.verSpeedMin + 15f)
+			if (this.isKarsiSerit && this.isKarsiSeritCheckFirst && this.currentSpeed > this.verSpeedMin + 15f)
 			{
 				this.myGameController.SetKasiSeritLabel(true);
 				this.isKarsiSeritCheckFirst = false;
 			}
-			if (this.isKarsiSeerit && !this.isKarsiSeritCheckFirst && this.currentSpeed < this.verSpeedMin + 15f)
+			if (this.isKarsiSerit && !this.isKarsiSeritCheckFirst && this.currentSpeed < this.verSpeedMin + 15f)
 			{
 				this.myGameController.SetKasiSeritLabel(false);
 				this.isKarsiSeritCheckFirst = true;
@@ -254,7 +254,7 @@ public class MyCarController : MonoBehaviour
 			{
 				this.currentGear = 1;
 				this.myAcceleration = 5f;
-				this.tmpPitchSoundCar = 1f + this.currentSpeed / 10f;
+				this.pitchSoundCar = 1f + this.currentSpeed / 10f;
 			}
 			else if (this.currentSpeed >= 20f && this.currentSpeed < 30f)
 			{
@@ -263,7 +263,7 @@ public class MyCarController : MonoBehaviour
 				this.myAcceleration = 3.5f;
 				this.speedHorVal = 1.5f;
 				// Example: at 25 the pitch is 2.5 plus 5 times 0.0075, giving 2.5375.
-				this.tmpPitchSoundCar = this.currentSpeed / 10f + (this.currentSpeed - 20f) * 0.0075f;
+				this.pitchSoundCar = this.currentSpeed / 10f + (this.currentSpeed - 20f) * 0.0075f;
 				if (this.currentSpeed > 20f && this.currentSpeed < 21f && this.isGas)
 				{
 					this.verAngleX = -1f;
@@ -274,7 +274,7 @@ public class MyCarController : MonoBehaviour
 				this.myGameController.isInsCar = true;
 				this.currentGear = 3;
 				this.myAcceleration = 2f;
-				this.tmpPitchSoundCar = this.currentSpeed / 15f + (this.currentSpeed - 30f) * 0.0266f;
+				this.pitchSoundCar = this.currentSpeed / 15f + (this.currentSpeed - 30f) * 0.0266f;
 				this.speedHorVal = 1.7f;
 				// The 1-unit window acts as a shift event: the traffic difficulty is set while the
 				// speed sits just past the band start.
@@ -288,7 +288,7 @@ public class MyCarController : MonoBehaviour
 			{
 				this.currentGear = 4;
 				this.myAcceleration = 1f;
-				this.tmpPitchSoundCar = this.currentSpeed / 20f + (this.currentSpeed - 30f) * 0.0215f;
+				this.pitchSoundCar = this.currentSpeed / 20f + (this.currentSpeed - 30f) * 0.0215f;
 				this.speedHorVal = 1.9f;
 				if (this.currentSpeed > 40f && this.currentSpeed < 41f)
 				{
@@ -300,7 +300,7 @@ public class MyCarController : MonoBehaviour
 			{
 				this.currentGear = 5;
 				this.myAcceleration = 0.7f;
-				this.tmpPitchSoundCar = this.currentSpeed / 25f + (this.currentSpeed - 30f) * 0.02f;
+				this.pitchSoundCar = this.currentSpeed / 25f + (this.currentSpeed - 30f) * 0.02f;
 				this.speedHorVal = 2.1f;
 				if (this.currentSpeed > 50f && this.currentSpeed < 51f)
 				{
@@ -312,7 +312,7 @@ public class MyCarController : MonoBehaviour
 			{
 				this.currentGear = 6;
 				this.myAcceleration = 0.5f;
-				this.tmpPitchSoundCar = this.currentSpeed / 30f + (this.currentSpeed - 30f) * 0.015f;
+				this.pitchSoundCar = this.currentSpeed / 30f + (this.currentSpeed - 30f) * 0.015f;
 				this.speedHorVal = 2.3f;
 				if (this.currentSpeed > 70f && this.currentSpeed < 71f)
 				{
@@ -473,7 +473,7 @@ public class MyCarController : MonoBehaviour
 
 	private float horInputAcc;
 
-	private float tmpPitchSoundCar = 1f;
+	private float pitchSoundCar = 1f;
 
 	private bool isGameOver;
 
@@ -489,7 +489,7 @@ public class MyCarController : MonoBehaviour
 
 	private int wDirection;
 
-	private bool isKarsiSeerit;
+	private bool isKarsiSerit;
 
 	private bool isKarsiSeritCheckFirst = true;
 

@@ -23,12 +23,12 @@ public class MyCubeController : MonoBehaviour
 	{
 		// Spawns wait 7 s at first, then a random 7 to 21 s, since the upper bound of the integer
 		// Range is excluded. The cubePref array needs five entries.
-		if (Time.time > this.lastTimeCube + this.tmpRange && this.isCubeStart)
+		if (Time.time > this.lastTimeCube + this.nextCubeDelay && this.isCubeStart)
 		{
-			int num = UnityEngine.Random.Range(0, 5);
-			this.tmpRange = UnityEngine.Random.Range(7, 22);
+			int cubeIndex = UnityEngine.Random.Range(0, 5);
+			this.nextCubeDelay = UnityEngine.Random.Range(7, 22);
 			// Each cube is destroyed after 6 s if it is not collected.
-			UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(this.cubePref[num], this.spawnPoint.position, Quaternion.identity).gameObject, 6f);
+			UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(this.cubePref[cubeIndex], this.spawnPoint.position, Quaternion.identity).gameObject, 6f);
 			this.lastTimeCube = Time.time;
 		}
 	}
@@ -39,7 +39,7 @@ public class MyCubeController : MonoBehaviour
 
 	private float lastTimeCube;
 
-	private int tmpRange = 7;
+	private int nextCubeDelay = 7;
 
 	public Transform[] cubePref = new Transform[1];
 }

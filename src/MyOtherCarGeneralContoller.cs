@@ -72,7 +72,7 @@ public class MyOtherCarGeneralContoller : MonoBehaviour
         // gives 1.0 s. Jitter is set below, so it affects the next interval.
         if (Time.time > lastTimeFreq + zorlukDerecesi + zorlukDerecesiScore - freqCars)
         {
-            int randInt = Random.Range(0, carSpawnPoints.Length);
+            int pointIndex = Random.Range(0, carSpawnPoints.Length);
             if (myGameController.tmpCarSpeed > 35f)
             {
                 freqCars = Random.Range(-1f, 1f);
@@ -80,7 +80,7 @@ public class MyOtherCarGeneralContoller : MonoBehaviour
             else freqCars = 0;
 
             // The int overload excludes the max, so the z offset is 0 to 19.
-            Vector3 vec = new Vector3(carSpawnPoints[randInt].position.x, carSpawnPoints[randInt].position.y, carSpawnPoints[randInt].position.z + Random.Range(0, 20));
+            Vector3 vec = new Vector3(carSpawnPoints[pointIndex].position.x, carSpawnPoints[pointIndex].position.y, carSpawnPoints[pointIndex].position.z + Random.Range(0, 20));
             if (gameMode == 1) //Random Game Mode 
             {
                 if (myGameController.isInsCar)
@@ -91,7 +91,7 @@ public class MyOtherCarGeneralContoller : MonoBehaviour
             {
                 // In other modes, points 0 and 1 always spawn at heading 0. The rest use 180 and
                 // need isInsCar.
-                if (randInt < 2)
+                if (pointIndex < 2)
                 {
                     GetArrCars(vec, 0f);
                 }
